@@ -71,9 +71,9 @@ namespace Sap.Talritec.Utilities.Converters
 
         public override bool CanConvert(Type objectType)
         {
-            // Only declares string targets, so the converter has to be attached explicitly with
-            // the JsonConverter attribute rather than picked up for enum types.
-            return objectType == typeof(string);
+            // Claims TEnum and a nullable TEnum, so the converter also works from the serializer's
+            // Converters list.
+            return objectType == typeof(TEnum) || Nullable.GetUnderlyingType(objectType) == typeof(TEnum);
         }
     }
 }

@@ -77,15 +77,14 @@ namespace Sap.Talritec.Utilities.Extensions
         /// <returns>List of parents of a specific type</returns>
         public static IEnumerable<T> FindVisualParent<T>(this DependencyObject depObj) where T : DependencyObject
         {
-            // Yields every ancestor of type T, nearest first. For a non-null start the sequence
-            // ends with one default value, yielded when the root is reached.
+            // Yields every ancestor of type T, nearest first, and ends at the root.
             if (depObj != null)
             {
                 DependencyObject parentObject = VisualTreeHelper.GetParent(depObj);
 
                 if (parentObject == null)
                 {
-                    yield return default(T);
+                    yield break;
                 }
 
                 if (parentObject is T)

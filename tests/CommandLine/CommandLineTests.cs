@@ -60,6 +60,49 @@ namespace Sap.Talritec.Utilities.Tests.CommandLine
             var parsed = Parser().Parse(new[] { "-f", "a.csv" });
 
             Assert.Throws<InvalidCommandLineArgumentException>(() => validator.GetValidRule(parsed));
+            Assert.Throws<InvalidCommandLineArgumentException>(() => validator.GetValidRule(null));
+        }
+
+        [Fact]
+        public void EachParseStartsFromClearedArguments()
+        {
+            var parser = Parser();
+            parser.Parse(new[] { "-f", "a.csv", "-c", "2", "-task", "transportationimport" });
+            Assert.Equal(TaskType.TransportationImport, task.Value);
+
+            parser.Parse(new[] { "-h" });
+
+            Assert.Null(file.StringValue);
+            Assert.Null(file.Value);
+            Assert.Empty(columns.Values);
+            Assert.Null(task.StringValue);
+        }
+
+        [Theory]
+        [InlineData("", "No arguments provided.")]
+        [InlineData("-x", "-x is not a valid argument.")]
+        [InlineData("-h file", "Argument 'file' is not valid or does not start with a '-'.")]
+        [InlineData("-f -h", "-f is a value argument, but no value has been provided.")]
+        [InlineData("-h -f", "Reached the end of the arguments")]
+        public void MalformedCommandLinesThrowInvalidArgument(string commandLine, string message)
+        {
+            var exception = Assert.Throws<InvalidCommandLineArgumentException>(
+                () => Parser().Parse(commandLine.Split(new[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries)));
+
+            Assert.StartsWith(message, exception.Message);
+        }
+
+        [Theory]
+        [InlineData("-c 1 x", "Required: System.Int32")]
+        [InlineData("-c 99999999999", "out of range")]
+        [InlineData("-f missing", "File not found.")]
+        [InlineData("-c 2 0", "Columns start at 1.")]
+        [InlineData("-t Import", "TransportationImport")]
+        public void UnusableValuesThrowValidation(string commandLine, string reason)
+        {
+            var exception = Assert.Throws<ArgumentValidationException>(() => Parser().Parse(commandLine.Split(' ')));
+
+            Assert.Contains(reason, exception.Message);
         }
     }
 }

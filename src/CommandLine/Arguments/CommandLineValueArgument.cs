@@ -80,7 +80,7 @@ namespace Sap.Talritec.Utilities.CommandLine.Arguments
 
         public void Clear()
         {
-            // StringValue is not reset, so it can still report the previous parse.
+            stringValue = null;
             Value = default(TValue);
         }
     }

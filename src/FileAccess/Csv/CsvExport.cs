@@ -11,8 +11,7 @@ namespace Sap.Talritec.Utilities.FileAccess.Csv
 
         /// <summary>
         /// Writes one line per row. Cells come from public properties declared on T itself that
-        /// also appear in header. They follow the order GetProperties returns, not the header
-        /// order.
+        /// also appear in header, in the header order.
         /// </summary>
         public static string Write<T>(IEnumerable<T> rows, List<System.Reflection.PropertyInfo> header, bool includeHeader = true, char delimiter = ';')
         {
@@ -26,7 +25,7 @@ namespace Sap.Talritec.Utilities.FileAccess.Csv
 
                 foreach (var row in rows)
                 {
-                    IEnumerable<string> fields = typeof(T).GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Instance).Intersect(header).Select(p => CleanCsvValue(p.GetValue(row), delimiter));
+                    IEnumerable<string> fields = header.Intersect(typeof(T).GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.Instance)).Select(p => CleanCsvValue(p.GetValue(row), delimiter));
 
                     writer.WriteLine(String.Join(delimiter.ToString(), fields));
                 }
