@@ -47,7 +47,7 @@ namespace Sap.Talritec.Utilities.Tests.Converters
         [Fact]
         public void UnknownServerValueOrUnmappedEnumValueThrows()
         {
-            Assert.ThrowsAny<System.InvalidOperationException>(() => JsonConvert.DeserializeObject<Job>("{\"Type\":\"OTHER\"}"));
+            Assert.Throws<System.InvalidOperationException>(() => JsonConvert.DeserializeObject<Job>("{\"Type\":\"OTHER\"}"));
             Assert.Throws<System.InvalidOperationException>(() => JsonConvert.SerializeObject(new Job { Type = (TaskType)9 }));
         }
     }
