@@ -123,8 +123,11 @@ namespace Sap.Talritec.Utilities.Eventing
         /// </returns>
         public Task<T> RunAsync(T state)
         {
+            // Taken before Run arms the timer: a Tick on another thread can replace the source
+            // before Run returns.
+            var pending = this.doWorkTcs.Task;
             this.Run(state);
-            return this.doWorkTcs.Task;
+            return this.DoWork != null ? pending : this.doWorkTcs.Task;
         }
 
         /// <summary>
