@@ -11,10 +11,10 @@ namespace Sap.Talritec.Utilities.Bindings
         private static readonly ILogger Log = LogManager.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);
 
         /// <summary>
-        /// One shared target for all instances; it is only touched on the dispatcher thread, which
-        /// keeps calls serialized.
+        /// One shared target for all instances; it is created and only touched on the dispatcher
+        /// thread, which owns it and keeps calls serialized.
         /// </summary>
-        private static readonly BindingResolver BindingTarget = new BindingResolver();
+        private static BindingResolver BindingTarget;
 
         public static readonly DependencyProperty ValueProperty =
             DependencyProperty.Register("Value", typeof(object),
@@ -47,6 +47,7 @@ namespace Sap.Talritec.Utilities.Bindings
             // the thread that created it.
             application.Dispatcher.Invoke(() =>
             {
+                BindingTarget = BindingTarget ?? new BindingResolver(application);
                 var bindingExpressionBase = BindingOperations.SetBinding(BindingTarget, ValueProperty, binding);
 
                 // A missing path only logs a warning, and the value read afterwards is then the

@@ -96,18 +96,19 @@ namespace Sap.Talritec.Utilities.Eventing
                 // timer fires are discarded, which is the debounce.
                 this.submittedValue = state;
 
+                // Set before TryEnter: a Tick holding the lock either takes the value in its loop
+                // or finds the flag once it has released the lock.
+                this.reschedule = true;
+
                 if (Monitor.TryEnter(this.syncLock))
                 {
                     // Each Run restarts the delay, so work happens Delay after the last call.
-                    // TryEnter fails while Tick holds the lock, and the value is then queued
+                    // TryEnter fails while Tick holds the lock, and the value then stays queued
                     // through the reschedule flag instead.
+                    this.reschedule = false;
                     this.timer.Change(this.Delay, TimeSpan.FromMilliseconds(Timeout.Infinite));
 
                     Monitor.Exit(this.syncLock);
-                }
-                else
-                {
-                    this.reschedule = true;
                 }
             }
         }
@@ -186,6 +187,14 @@ namespace Sap.Talritec.Utilities.Eventing
                         doWorkTcs.SetException(ex);
                     }
                 }
+            }
+
+            // A Run that came after the loop above ended left its value to this Tick: the timer
+            // is armed again for it.
+            if (@this.reschedule)
+            {
+                @this.reschedule = false;
+                @this.timer.Change(@this.Delay, TimeSpan.FromMilliseconds(Timeout.Infinite));
             }
         }
 

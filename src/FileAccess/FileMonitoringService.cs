@@ -67,6 +67,7 @@ namespace Sap.Talritec.Utilities.FileAccess
                 watcher.Created -= OnFileChanged;
                 watcher.Deleted -= OnFileChanged;
                 watcher.Renamed -= OnRenamedChanged;
+                watcher.Dispose();
             }
 
             watcher = null;

@@ -324,7 +324,7 @@ namespace Sap.Talritec.Utilities.FileAccess
 
             // Opened only to read the source pixel size, which decides whether decoding must
             // shrink.
-            var imageOrigin = BitmapFrame.Create(uri, BitmapCreateOptions.DelayCreation, BitmapCacheOption.None);
+            var imageOrigin = BitmapFrame.Create(uri, BitmapCreateOptions.DelayCreation, BitmapCacheOption.OnLoad);
 
             // import the image exactly (Avoids smoothing by decoding at the size the image is stored at)
             BitmapImage image = new BitmapImage();
@@ -343,7 +343,7 @@ namespace Sap.Talritec.Utilities.FileAccess
                 if (imageOrigin.PixelHeight > height) image.DecodePixelHeight = height;
             }
 
-            image.CacheOption = BitmapCacheOption.None;
+            image.CacheOption = BitmapCacheOption.OnLoad;
             image.CreateOptions = BitmapCreateOptions.DelayCreation;
             image.EndInit();
             // Frozen so CroppedBitmap and callers on other threads can use it.

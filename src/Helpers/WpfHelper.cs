@@ -25,8 +25,8 @@ namespace Sap.Talritec.Utilities.Helpers
 
         public Delegator(T context)
         {
-            // Delegate types are matched through TypeEqualityComparer, which compares simple names
-            // only.
+            // Delegate types are matched through TypeEqualityComparer, which compares full names,
+            // type arguments included.
             this.delegatesCaches = new Dictionary<Type, Dictionary<(Type[], string), object>>(new TypeEqualityComparer());
             this.context = context;
         }
@@ -90,7 +90,7 @@ namespace Sap.Talritec.Utilities.Helpers
             catch (Exception e)
             {
                 throw new Exception($"Could not create a delegate for generic method {methodName} declared in {typeof(T)} having generic type parametes " +
-                    $"{string.Join("; ", invokationGenerics?.ToList().Select(a => a.Name))}", e);
+                    $"{string.Join("; ", invokationGenerics?.ToList().Select(a => a.Name) ?? Enumerable.Empty<string>())}", e);
             }
         }
         #endregion
@@ -106,12 +106,12 @@ namespace Sap.Talritec.Utilities.Helpers
                 return false;
             }
 
-            return string.Compare(x.Name, y.Name,false) == 0;
+            return string.Compare(x.FullName, y.FullName,false) == 0;
         }
 
         public int GetHashCode(Type obj)
         {
-            return obj.Name.GetHashCode();
+            return obj.FullName.GetHashCode();
         }
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Threading;
 using Sap.Talritec.Utilities.Eventing;
@@ -28,6 +29,36 @@ namespace Sap.Talritec.Utilities.Tests.Eventing
             var args = await completed.Task;
             Assert.True(args.Success);
             Assert.Equal(3, args.State);
+        }
+
+        [Fact]
+        public async Task RunWhileTheCompletionIsRaisedIsStillDone()
+        {
+            var done = new List<int>();
+            var inCompletion = new ManualResetEventSlim();
+            var runDone = new ManualResetEventSlim();
+            var second = new TaskCompletionSource<int>();
+            var worker = new BufferedBackgroundWorker<int> { DoWork = done.Add };
+            worker.DoWorkCompleted += (s, e) =>
+            {
+                if (e.State == 1)
+                {
+                    inCompletion.Set();
+                    runDone.Wait();
+                }
+                else
+                {
+                    second.TrySetResult(e.State);
+                }
+            };
+
+            worker.Run(1);
+            inCompletion.Wait(TimeSpan.FromSeconds(30));
+            worker.Run(2);
+            runDone.Set();
+
+            Assert.Equal(2, await second.Task.TimeoutAfter(TimeSpan.FromSeconds(10)));
+            Assert.Equal(new[] { 1, 2 }, done);
         }
 
         [Fact]

@@ -22,6 +22,7 @@ namespace Sap.Talritec.Utilities.Tests.Extensions
 
             Assert.Equal("Ann has  of Ann", "{Name} has {count} of {NAME}".FormatWithDict(values));
             Assert.Equal("File a.csv", "File {FileName}".ReplacePlaceholder(ResourcePlaceholder.FileName, "a.csv"));
+            Assert.Equal("Costs $0.50", "Costs {Count}".ReplacePlaceholder(ResourcePlaceholder.Count, "$0.50"));
             Assert.Throws<ArgumentNullException>(() => string.Empty.FormatWithDict(values));
         }
 

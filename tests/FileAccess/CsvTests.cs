@@ -37,15 +37,17 @@ namespace Sap.Talritec.Utilities.Tests.FileAccess
         [Fact]
         public void WriteFollowsTheHeaderAndGuardsCells()
         {
-            var rows = new[] { new Row { B = "x;y", A = 1 }, new Row { B = "=sum", A = 2 }, new Row { A = -3 } };
+            var rows = new[] { new Row { B = "x;\"y\"", A = 1 }, new Row { B = "=sum", A = 2 }, new Row { A = -3 } };
             var header = new List<System.Reflection.PropertyInfo> { typeof(Row).GetProperty("A"), typeof(Row).GetProperty("B") };
 
             var csv = CsvExport.Write(rows, header);
             var withoutHeader = CsvExport.Write(rows.Take(1), header, false, ',');
+            var tabbed = CsvExport.Write(rows.Skip(2), header, false, CsvExport.TabCharacter);
 
             var n = Environment.NewLine;
-            Assert.Equal($"A;B{n}1;x\";\"y{n}2;\t=sum{n}\t-3;{n}", csv);
-            Assert.Equal($"1,x;y{n}", withoutHeader);
+            Assert.Equal($"A;B{n}1;\"x;\"\"y\"\"\"{n}2;\t=sum{n}\t-3;{n}", csv);
+            Assert.Equal($"1,\"x;\"\"y\"\"\"{n}", withoutHeader);
+            Assert.Equal($"\"\t-3\"\t{n}", tabbed);
         }
     }
 }

@@ -27,6 +27,18 @@ namespace Sap.Talritec.Utilities.Tests.Helpers
         }
 
         [Fact]
+        public void DelegateTypesOfOneNameKeepTheirOwnCaches()
+        {
+            var delegator = new Delegator<Context>(new Context { Prefix = ">" });
+            delegator.Register<Func<int, object>>();
+            delegator.Register<Func<int, string>>();
+            var key = (new[] { typeof(string) }, "Describe");
+
+            Assert.Equal(">String1", delegator.Get<Func<int, object>>(key)(1));
+            Assert.Equal(">String2", delegator.Get<Func<int, string>>(key)(2));
+        }
+
+        [Fact]
         public void UnregisteredTypeOrMissingMethodThrows()
         {
             var delegator = new Delegator<Context>(new Context());

@@ -43,11 +43,16 @@ namespace Sap.Talritec.Utilities.FileAccess.Csv
             if (value != null)
             {
                 cleanValue = value.ToString();
-                // A delimiter inside a value is wrapped in quotes, so a;b becomes a";"b.
-                cleanValue = cleanValue.Replace(delimiter.ToString(), $"\"{delimiter}\"");
                 // A leading +, -, = or @ gets a tab prepended so spreadsheets do not read the cell
                 // as a formula. The cell then starts with a tab, so at most one tab is added.
                 cellStartCharacters.ForEach(c => { if (cleanValue.StartsWith(c)) { cleanValue = cleanValue.Insert(0, TabCharacter.ToString()); } });
+                // A value holding the delimiter (the tab above too, when it is the delimiter), a
+                // quote or a line break is wrapped in quotes with its quotes doubled, so a;b
+                // becomes "a;b".
+                if (cleanValue.IndexOfAny(new[] { delimiter, '"', '\r', '\n' }) >= 0)
+                {
+                    cleanValue = $"\"{cleanValue.Replace("\"", "\"\"")}\"";
+                }
             }
             return cleanValue;
         }

@@ -13,42 +13,42 @@ namespace Sap.Talritec.Utilities.Security.Certificates
 		/// <summary>
 		/// TRUST_E_SYSTEM_ERROR: A system-level error occurred while verifying trust.
 		/// </summary>
-		TrustESystemError = 0x80092001,
+		TrustESystemError = 0x80096001,
 
 		/// <summary>
 		/// TRUST_E_NO_SIGNER_CERT: The certificate for the signer of the message is invalid or not found.
 		/// </summary>
-		TrustEnoSignerCert = 0x80092002,
+		TrustEnoSignerCert = 0x80096002,
 
 		/// <summary>
 		/// TRUST_E_COUNTER_SIGNER: One of the counter signatures was invalid.
 		/// </summary>
-		TrustECounterSigner = 0x80092003,
+		TrustECounterSigner = 0x80096003,
 
 		/// <summary>
 		///  TRUST_E_CERT_SIGNATURE: A specified trust provider certificate signature was not validated.
 		/// </summary>
-		TrustECertSignature = 0x80092004,
+		TrustECertSignature = 0x80096004,
 
 		/// <summary>
 		/// TRUST_E_TIMESTAMP: A trust provider could not check the timestamp.
 		/// </summary>
-		TrustETimeStamp = 0x80092005,
+		TrustETimeStamp = 0x80096005,
 
 		/// <summary>
 		/// TRUST_E_BAD_DIGEST: The digital signature of the object did not verify.
 		/// </summary>
-		TrustEBadDigest = 0x80092010,
+		TrustEBadDigest = 0x80096010,
 
 		/// <summary>
 		/// TRUST_E_BASIC_CONSTRAINTS: A certificate's basic constraint extension has not been observed.
 		/// </summary>
-		TrustEBasicConstraints = 0x80092019,
+		TrustEBasicConstraints = 0x80096019,
 
 		/// <summary>
 		/// TRUST_E_FINANCIAL_CRITERIA: The certificate does not meet or contain the financial extensions.
 		/// </summary>
-		TrustEFinancialCriteria = 0x8009201E,
+		TrustEFinancialCriteria = 0x8009601E,
 
 		/// <summary>
 		/// TRUST_E_PROVIDER_UNKNOWN: The name of the trust provider is not recognized.
