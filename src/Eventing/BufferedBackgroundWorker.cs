@@ -148,11 +148,11 @@ namespace Sap.Talritec.Utilities.Eventing
             lock (@this.syncLock)
             {
                 var doWorkTcs = @this.doWorkTcs;
-                var state0 = @this.submittedValue;
+                var processedValue = @this.submittedValue;
 
                 try
                 {
-                    @this.ExecuteCallback(@this.DoWork, state0);
+                    @this.ExecuteCallback(@this.DoWork, processedValue);
 
                     // Runs arriving during the work set reschedule. The loop reprocesses the
                     // latest value until none arrive, so the completion reports the last processed
@@ -160,15 +160,15 @@ namespace Sap.Talritec.Utilities.Eventing
                     while (@this.reschedule)
                     {
                         @this.reschedule = false;
-                        state0 = @this.submittedValue;
-                        @this.ExecuteCallback(@this.DoWork, state0);
+                        processedValue = @this.submittedValue;
+                        @this.ExecuteCallback(@this.DoWork, processedValue);
                     }
 
-                    @this.ExecuteCallback(@this.DoWorkCompleted, @this, new DoWorkEventArgs<T>(state0));
+                    @this.ExecuteCallback(@this.DoWorkCompleted, @this, new DoWorkEventArgs<T>(processedValue));
                     // A new source is installed before completing the old one, so continuations
                     // that call RunAsync get the next task, not the completed one.
                     @this.doWorkTcs = new TaskCompletionSource<T>();
-                    doWorkTcs.SetResult(state0);
+                    doWorkTcs.SetResult(processedValue);
                 }
                 catch (Exception ex)
                 {
@@ -176,7 +176,7 @@ namespace Sap.Talritec.Utilities.Eventing
                     {
                         // An exception thrown by the completion handler is swallowed, so the
                         // original work failure is what the task reports.
-                        @this.ExecuteCallback(@this.DoWorkCompleted, @this, new DoWorkEventArgs<T>(state0, ex));
+                        @this.ExecuteCallback(@this.DoWorkCompleted, @this, new DoWorkEventArgs<T>(processedValue, ex));
                     }
                     catch
                     {

@@ -53,15 +53,13 @@ namespace Sap.Talritec.Utilities.Exceptions
 
             // An AggregateException keeps all inner exceptions. Any other exception keeps just its
             // single InnerException, and the chain is copied recursively.
-            if (exception is AggregateException)
+            if (exception is AggregateException aggregateException)
             {
-                var aggregateException = exception as AggregateException;
-
                 if (aggregateException.InnerExceptions != null)
                 {
-                    foreach (var execption in aggregateException.InnerExceptions)
+                    foreach (var innerException in aggregateException.InnerExceptions)
                     {
-                        this.innerExceptions.Add(new SerializableException(execption));
+                        this.innerExceptions.Add(new SerializableException(innerException));
                     }
                 }
             }

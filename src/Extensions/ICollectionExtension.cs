@@ -56,15 +56,15 @@ namespace Sap.Talritec.Utilities.Extensions
         /// </summary>
         public static List<T> AddToCopy<T>(this ReadOnlyCollection<T> source, params T[] arguments)
         {
-            int countBefor = source.Count;
-            int newCount = countBefor + arguments.Length;
+            int countBefore = source.Count;
+            int newCount = countBefore + arguments.Length;
             T[] target = System.Array.CreateInstance(typeof(T), newCount) as T[];
 
             source.CopyTo(target, 0);
 
             for (int i = 0; i < arguments.Length; i++)
             {
-                target[i + countBefor] = arguments[i];
+                target[i + countBefore] = arguments[i];
             }
             return target.ToList<T>();
         }

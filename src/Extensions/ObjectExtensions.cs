@@ -18,14 +18,14 @@ namespace Sap.Talritec.Utilities.Extensions
         {
             // IConvertible is checked first, so numbers and dates are formatted with the invariant
             // culture. For example, 1.5m gives "1.5" even under a comma-decimal culture.
-            var obj2 = obj as IConvertible;
-            if (obj2 != null) {
-                return obj2.ToString(CultureInfo.InvariantCulture);
+            var convertible = obj as IConvertible;
+            if (convertible != null) {
+                return convertible.ToString(CultureInfo.InvariantCulture);
             }
 
-            var obj3 = obj as IFormattable;
-            if (obj3 != null) {
-                return obj3.ToString(null, CultureInfo.InvariantCulture);
+            var formattable = obj as IFormattable;
+            if (formattable != null) {
+                return formattable.ToString(null, CultureInfo.InvariantCulture);
             }
 
             // A null obj reaches this line and throws NullReferenceException.

@@ -52,7 +52,7 @@ namespace Sap.Talritec.Utilities.Helpers
         /// needs the same Type[] instance, because arrays inside the tuple key compare by
         /// reference. Throws if D was never registered.
         /// </summary>
-        public D Get<D>((Type[] invokationGenetics, string methodName) key) where D : class
+        public D Get<D>((Type[] invokationGenerics, string methodName) key) where D : class
         {
             D instance = null;
             if (this.delegatesCaches.TryGetValue(typeof(D), out var dict))
@@ -63,7 +63,7 @@ namespace Sap.Talritec.Utilities.Helpers
                 }
                 else
                 {
-                    Delegate created = this.CreateDelegate<D>(key.invokationGenetics, key.methodName);
+                    Delegate created = this.CreateDelegate<D>(key.invokationGenerics, key.methodName);
                     dict.Add(key, created);
                     instance = created as D;
                 }
@@ -100,7 +100,7 @@ namespace Sap.Talritec.Utilities.Helpers
     {
         public bool Equals(Type x, Type y)
         {
-            if (x == default || y == null)
+            if (x == null || y == null)
             {
                 // couldn't think of acase, but just in case
                 return false;
