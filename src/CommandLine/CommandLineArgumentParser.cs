@@ -96,14 +96,14 @@ namespace Sap.Talritec.Utilities.CommandLine
             }
         }
 
-        private void ParseSingleValueArgument(Queue<string> argumentQueue, IArgument foundArgument)
+        private void ParseSingleValueArgument(Queue<string> argumentQueue, IValueArgument foundArgument)
         {
             // Values that begin with '-', such as negative numbers, are read as argument names and
             // rejected here.
             if (!IsNextEntryArgument(argumentQueue))
             {
                 var valueOfArg = argumentQueue.Dequeue();
-                (foundArgument as IValueArgument).StringValue = valueOfArg;
+                foundArgument.StringValue = valueOfArg;
             }
             else
             {

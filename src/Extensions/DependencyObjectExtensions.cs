@@ -22,10 +22,8 @@ namespace Sap.Talritec.Utilities.Extensions
             {
                 foreach (var rawChild in LogicalTreeHelper.GetChildren(depObj))
                 {
-                    if (rawChild is DependencyObject)
+                    if (rawChild is DependencyObject child)
                     {
-                        var child = (DependencyObject)rawChild;
-
                         if (child is T)
                         {
                             yield return (T)child;

@@ -174,7 +174,6 @@ namespace Sap.Talritec.Utilities.Extensions
         }
 
         /// <summary>
-        /// The task_ method
         /// Loops through all the items in the tree and passes each item to the action.
         /// </summary>
         /// <typeparam name="TSource">
@@ -194,7 +193,7 @@ namespace Sap.Talritec.Utilities.Extensions
             Func<TSource, IEnumerable<TSource>> childSelector,
             Action<TSource> action)
         {
-            (source.Flatten(childSelector)).AsParallel().ForAll(action);
+            source.Flatten(childSelector).AsParallel().ForAll(action);
         }
 
         /// <summary>

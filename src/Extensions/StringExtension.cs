@@ -63,7 +63,7 @@ namespace Sap.Talritec.Utilities.Extensions
             // The placeholder enum name is put into the pattern unescaped and matched
             // case-insensitively. For example, a placeholder Name replaces both {Name} and {name}.
             // The replacement's $ signs are doubled, so it is inserted literally.
-            return stringToFormat = Regex.Replace(
+            return Regex.Replace(
                 stringToFormat,
                 @"\{" + placeholder + "}",
                 (replacement ?? string.Empty).Replace("$", "$$"),
